@@ -101,6 +101,7 @@ public class bannerAdmob : MonoBehaviour
 
     public void cancellaBanner()
     {
+        bannerView.Destroy();
     }
     private void BannerView_OnAdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
     {
@@ -113,5 +114,6 @@ public class bannerAdmob : MonoBehaviour
     }
     public void cancellaInterstitial()
     {
+        inter.Destroy();
     }
 }
