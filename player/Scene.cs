@@ -183,7 +183,7 @@ public static class Scene
 
         void Riga(string chiave, int[] valori, int[] prezzi, string it, string en, bool alContrario = false)
         {
-            var titolo = Oggetto("titolo " + chiave).AddComponent<traduttoreShop>();
+            var titolo = Oggetto("traduttore " + chiave).AddComponent<traduttoreShop>();
             titolo.titolo = Testo("titolo " + chiave, "", titolo.gameObject);
             titolo.descrizione = Testo("descrizione " + chiave, "", titolo.gameObject);
             (titolo.TitoloItaliano, titolo.TitoloInglese) = (it, en);

@@ -33,10 +33,13 @@ public abstract class Gioco
 
     protected static string Scena => Scene.LastOrDefault();
 
+    /// <summary>Opens a scene the way the game does, through the loading scene.</summary>
     protected static void Apri(string scena)
     {
-        SceneManager.LoadScene(scena);
-        Host.Frame(0);
+        caricamento.Vai(scena);
+        Scene.Clear();
+        Finche(() => Scena == scena, 2);
+        Scene.RemoveAt(0);
     }
 
     protected static void Aspetta(float secondi) => global::Scene.Aspetta(secondi);
