@@ -239,14 +239,17 @@ public class Livello : Gioco
     public void Pausa_veloce_menu_e_resa()
     {
         Apri("livello1");
-        Tocca("veloce");
-        Assert.Equal((2f, "veloce attivo"), (Time.timeScale, Di<Image>("veloce").sprite.name));
         Tocca("pausa");
         Assert.Equal((0f, 0f, "pausa premuta"), (Time.timeScale, AudioListener.volume, Di<Image>("pausa").sprite.name));
         Tocca("veloce");
         Assert.Equal(0, Time.timeScale);
         Tocca("pausa");
-        Assert.Equal((2f, 1f), (Time.timeScale, AudioListener.volume));
+        Assert.Equal((1f, 1f, "pausa"), (Time.timeScale, AudioListener.volume, Di<Image>("pausa").sprite.name));
+        Tocca("veloce");
+        Assert.Equal((2f, "veloce attivo"), (Time.timeScale, Di<Image>("veloce").sprite.name));
+        Tocca("pausa");
+        Tocca("pausa");
+        Assert.Equal(2, Time.timeScale);
         Tocca("veloce");
         Assert.Equal(1, Time.timeScale);
 

@@ -14,7 +14,7 @@ public class Menu : Gioco
         caricamento.Vai("store");
         Host.Frame(0);
         Assert.Equal(testo, Testo("testoCaricamento"));
-        Assert.Equal(lingua, PlayerPrefs.GetInt("lingua"));
+        Assert.Equal(lingua, PlayerPrefs.GetInt("lingua", -1));
         Assert.Equal("Park Defense", Testo("intro"));
         Aspetta(5 * global::Scene.Passo);
         Assert.Equal("50%", Testo("percentuale"));
