@@ -27,7 +27,7 @@ public class hoverNonSoldi : MonoBehaviour
         int soldiPartenza = managerSoldi.GetComponent<soldi>().soldiPartenza;
 
         //copre il pulsante se non ci sono abbastanza soldi o non è sbloccato
-        if ((soldiPartenza < mioPrezzo || !sbloccato) && !fatto)
+        if ((soldiPartenza < mioPrezzo || !sbloccato) && gameObject.GetComponent<Image>().fillAmount == 0)
         {
             fatto = true;
             gameObject.GetComponent<Image>().fillAmount = 1;

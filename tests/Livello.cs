@@ -40,7 +40,7 @@ public class Livello : Gioco
         Assert.True(alleato.transform.position.x > 31);
         Assert.All(Copri, c => Assert.Equal(0.75f, Riempimento(c)));
         Aspetta(3);
-        Assert.Equal(0, Riempimento("copri5"));
+        Assert.Equal((0, 1), (Riempimento("copri5"), Riempimento("copri1")));
 
         PlayerPrefs.SetInt("tempoattesa", 2);
         Apri("livello1");
