@@ -202,16 +202,16 @@ public static class Scene
             riga.acquisto = acquisto;
         }
 
-        Riga("mazza", new[] { 1 }, new[] { 100 }, "Mazza", "Club");
-        Riga("coltello", new[] { 1 }, new[] { 150 }, "Coltello", "Knife");
-        Riga("mannaia", new[] { 1 }, new[] { 200 }, "Mannaia", "Cleaver");
-        Riga("pistola", new[] { 1 }, new[] { 300 }, "Pistola", "Pistol");
-        Riga("fucile", new[] { 1 }, new[] { 500 }, "Fucile", "Shotgun");
-        Riga("soldipartenza", new[] { 200, 300, 500 }, new[] { 100, 250, 500 }, "Soldi di partenza", "Starting coins");
-        Riga("tempoattesa", new[] { 3, 2, 1 }, new[] { 150, 300, 600 }, "Tempo di attesa", "Waiting time", true);
-        Riga("zombiemorto", new[] { 4, 6, 10 }, new[] { 100, 250, 500 }, "Soldi per zombie", "Coins per zombie");
-        Riga("moltiplicatore", new[] { 2, 3, 4 }, new[] { 200, 400, 800 }, "Moltiplicatore", "Multiplier");
-        Riga("trappola", new[] { 1, 2 }, new[] { 300, 600 }, "Trappole", "Traps");
+        Riga("mazza", new[] { 1 }, new[] { 40 }, "Mazza", "Club");
+        Riga("coltello", new[] { 1 }, new[] { 60 }, "Coltello", "Knife");
+        Riga("mannaia", new[] { 1 }, new[] { 80 }, "Mannaia", "Cleaver");
+        Riga("pistola", new[] { 1 }, new[] { 150 }, "Pistola", "Pistol");
+        Riga("fucile", new[] { 1 }, new[] { 250 }, "Fucile", "Shotgun");
+        Riga("soldipartenza", new[] { 200, 300, 500 }, new[] { 50, 150, 300 }, "Soldi di partenza", "Starting coins");
+        Riga("tempoattesa", new[] { 3, 2, 1 }, new[] { 60, 150, 300 }, "Tempo di attesa", "Waiting time", true);
+        Riga("zombiemorto", new[] { 4, 6, 10 }, new[] { 50, 120, 250 }, "Soldi per zombie", "Coins per zombie");
+        Riga("moltiplicatore", new[] { 2, 3, 4 }, new[] { 100, 250, 500 }, "Moltiplicatore", "Multiplier");
+        Riga("trappola", new[] { 1, 2 }, new[] { 80, 200 }, "Trappole", "Traps");
 
         foreach ((string nome, bool store, bool gioco) in new[] { ("menu", true, false), ("gioca", false, true) })
         {

@@ -10,13 +10,13 @@ public class Store : Gioco
         PlayerPrefs.SetInt("lingua", 1);
         Apri("store");
         Assert.Equal("Starting coins", Testo("titolo soldipartenza"));
-        Assert.Equal("100", Testo("prezzo soldipartenza"));
+        Assert.Equal("50", Testo("prezzo soldipartenza"));
         Tocca("soldipartenza");
-        Assert.Equal((200, 900), (PlayerPrefs.GetInt("soldipartenza"), PlayerPrefs.GetInt("soldoni")));
-        Assert.Equal("900", Testo("soldoni"));
+        Assert.Equal((200, 950), (PlayerPrefs.GetInt("soldipartenza"), PlayerPrefs.GetInt("soldoni")));
+        Assert.Equal("950", Testo("soldoni"));
         Assert.True(Visibile("tacca soldipartenza 1"));
         Assert.False(Visibile("tacca soldipartenza 2"));
-        Assert.Equal("250", Testo("prezzo soldipartenza"));
+        Assert.Equal("150", Testo("prezzo soldipartenza"));
         Assert.Equal("acquisto", Suonato.name);
 
         Tocca("coltello");
@@ -28,12 +28,12 @@ public class Store : Gioco
     [Fact]
     public void Con_pochi_soldi_ronza_e_non_salva_niente()
     {
-        PlayerPrefs.SetInt("soldoni", 99);
+        PlayerPrefs.SetInt("soldoni", 49);
         Apri("store");
         Tocca("soldipartenza");
         Assert.Equal("buzz", Suonato.name);
         Assert.False(PlayerPrefs.HasKey("soldipartenza"));
-        Assert.Equal((99, "99"), (PlayerPrefs.GetInt("soldoni"), Testo("soldoni")));
+        Assert.Equal((49, "49"), (PlayerPrefs.GetInt("soldoni"), Testo("soldoni")));
         Assert.False(Visibile("tacca soldipartenza 1"));
     }
 
@@ -46,9 +46,9 @@ public class Store : Gioco
         Apri("store");
         Assert.True(Visibile("tacca tempoattesa 2"));
         Assert.False(Visibile("tacca tempoattesa 3"));
-        Assert.Equal("600", Testo("prezzo tempoattesa"));
+        Assert.Equal("300", Testo("prezzo tempoattesa"));
         Assert.True(Visibile("tacca zombiemorto 2"));
-        Assert.Equal("500", Testo("prezzo zombiemorto"));
+        Assert.Equal("250", Testo("prezzo zombiemorto"));
         Assert.False(Visibile("trappola"));
         Assert.True(Visibile("completo trappola"));
         Assert.True(Visibile("tempoattesa"));
