@@ -372,7 +372,7 @@ public static class Scene
 
         var condividi = Oggetto("condividi").AddComponent<condividiFacebook>();
         Tasto("condividi", condividi.gameObject, condividi.condividiRisultato);
-        condividi.linkGooglePlay = "https://example.com/park-defense";
+        condividi.linkGooglePlay = "https://example.com/share";
         condividi.immagineblocco = Oggetto("immagineBlocco", attivo: false);
         condividi.aspetta = Testo("aspetta", "", attivo: false).gameObject;
         condividi.aspetta.AddComponent<Outline>();
