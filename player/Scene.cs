@@ -143,7 +143,7 @@ public static class Scene
         var vai = menu.AddComponent<vaiAlGioco>();
         var traduci = menu.AddComponent<traduttore>();
         var stat = menu.AddComponent<statistiche>();
-        traduci.credits = Testo("crediti", "Park Defense V1.3");
+        traduci.credits = Testo("crediti");
         traduci.gioca = Testo("gioca", "Gioca");
         traduci.negozio = Testo("negozio", "Negozio");
         traduci.opzioni = Testo("opzioni", "Opzioni");
