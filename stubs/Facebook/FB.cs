@@ -1,6 +1,6 @@
 // Stand-in for the sharing SDK (Facebook.Unity): no network here. A share before Init answers
 // with an error; after Init the callback gets a result neither cancelled nor errored, and the
-// link and text are kept and logged.
+// text is kept and the share logged.
 using System;
 
 namespace Facebook.Unity
@@ -14,7 +14,6 @@ namespace Facebook.Unity
     public static class FB
     {
         public static bool IsInitialized;
-        public static Uri LastLink;
         public static string LastText;
         public static Action<string> Log = _ => { };
 
@@ -27,7 +26,6 @@ namespace Facebook.Unity
                 callback(new Result { Error = "FB.Init has not been called" });
                 return;
             }
-            LastLink = contentURL;
             LastText = contentDescription;
             Log(contentURL + " " + contentTitle + ": " + contentDescription);
             callback(new Result());

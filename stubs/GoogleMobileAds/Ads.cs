@@ -25,7 +25,6 @@ namespace GoogleMobileAds.Api
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message;
     }
 
     public class CustomNativeEventArgs : EventArgs
@@ -55,7 +54,7 @@ namespace GoogleMobileAds.Api
             if (string.IsNullOrEmpty(adUnitId))
             {
                 Log(Kind + " failed to load");
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
             }
             else
             {
