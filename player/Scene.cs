@@ -30,13 +30,15 @@ public static class Scene
         scena();
     });
 
-    /// <summary>Does what the button's onClick does; a hidden button can't be tapped.</summary>
+    /// <summary>Does what the button's onClick does, naming the sound it played on the main camera; a hidden button can't be tapped.</summary>
     public static string Tocca(string nome)
     {
         if (!tasti.TryGetValue(nome, out var tasto)) return "no button " + nome + "; here: " + string.Join(" ", tasti.Keys);
         if (!tasto.oggetto.activeInHierarchy) return nome + " is hidden";
+        AudioSource suono = Camera.main.GetComponent<AudioSource>();
+        suono.lastOneShot = null;
         tasto.azione();
-        return "tapped " + nome;
+        return "tapped " + nome + (suono.lastOneShot != null ? ": " + suono.lastOneShot.name : "");
     }
 
     public static void Aspetta(float secondi)
@@ -48,7 +50,10 @@ public static class Scene
         Host.Objects.Where(o => o.activeInHierarchy).SelectMany(o => new[]
         {
             o.GetComponent<Text>() is Text t ? o.name + ": " + t.text : null,
-            o.GetComponent<Image>() is Image i ? o.name + ": fill " + i.fillAmount.ToString("0.##") + " " + i.sprite?.name : null
+            o.GetComponent<Image>() is Image i ? o.name + ": fill " + i.fillAmount.ToString("0.##") + " " + i.sprite?.name : null,
+            o.GetComponent<Animator>() is Animator a
+                ? o.name + ": x " + o.transform.position.x.ToString("0.#") + " " + a.state + (o.GetComponent<vita>() is vita v ? " " + v.salute : "")
+                : null
         }).Where(l => l != null);
 
     static GameObject Oggetto(string nome, float x = 0, GameObject padre = null, string tag = "Untagged", bool attivo = true)

@@ -23,7 +23,7 @@ public abstract class Gioco
 
     protected Gioco()
     {
-        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "park-defense-tests.txt");
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "playerprefs-tests.txt");
         PlayerPrefs.DeleteAll();
         Scene.Clear();
         (Time.timeScale, AudioListener.volume, Handheld.vibrations, Host.quit) = (1, 1, 0, false);
@@ -44,7 +44,7 @@ public abstract class Gioco
 
     protected static void Aspetta(float secondi) => global::Scene.Aspetta(secondi);
 
-    protected static void Tocca(string tasto) => Assert.Equal("tapped " + tasto, global::Scene.Tocca(tasto));
+    protected static void Tocca(string tasto) => Assert.StartsWith("tapped " + tasto, global::Scene.Tocca(tasto));
 
     protected static GameObject Trova(string nome) => Host.Objects.First(o => o.name == nome);
 

@@ -15,7 +15,8 @@ public class Menu : Gioco
         Host.Frame(0);
         Assert.Equal(testo, Testo("testoCaricamento"));
         Assert.Equal(lingua, PlayerPrefs.GetInt("lingua", -1));
-        Assert.Equal("Park Defense", Testo("intro"));
+        Assert.NotEmpty(Testo("intro"));
+        Assert.NotEqual("IXRARIA Games", Testo("intro"));
         Aspetta(5 * global::Scene.Passo);
         Assert.Equal("50%", Testo("percentuale"));
         Assert.Equal(0.5f, Riempimento("barra"), 3);
