@@ -190,8 +190,7 @@ namespace UnityEngine
     {
         public RigidbodyConstraints constraints;
         public Vector3 angularVelocity;
-        public float explosionForce;
-        public void AddExplosionForce(float force, Vector3 position, float radius) => explosionForce = force;
+        public void AddExplosionForce(float force, Vector3 position, float radius) { } // no physics: the force moves nothing
     }
 
     public class Collider : Component
