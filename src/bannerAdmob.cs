@@ -108,6 +108,7 @@ public class bannerAdmob : MonoBehaviour
         // Fall back at most once; the fallback banner has no failure handler of its own.
         if (!riprovato)
         {
+            bannerView.Destroy();
             banner();
             riprovato = true;
         }

@@ -45,6 +45,11 @@ public class pausaGioco : MonoBehaviour
         PlayerPrefs.Save();
         
         
+        // Ends a pause first, so the game-over scene does not start frozen and muted.
+        if (inPausa)
+        {
+            mettiPausa();
+        }
         caricamento.Vai("gameOver");
         
                        

@@ -185,6 +185,7 @@ public class vaiAlGioco : MonoBehaviour
     {
         menu.SetActive(false);
         opzioni.SetActive(false);
+        opzionisu = false;
         Time.timeScale = scalatempo;
     }
     
@@ -196,6 +197,7 @@ public class vaiAlGioco : MonoBehaviour
     {
         menu.SetActive(true);
         opzioni.SetActive(false);
+        opzionisu = false;
         scalatempo = Time.timeScale;
         Time.timeScale = 0;
     }

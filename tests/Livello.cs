@@ -257,13 +257,22 @@ public class Livello : Gioco
         Assert.Equal((true, 0f), (Visibile("menuPausa"), Time.timeScale));
         Tocca("riprendi");
         Assert.Equal((false, 1f), (Visibile("menuPausa"), Time.timeScale));
+        Tocca("menu");
+        Tocca("opzioni");
+        Tocca("riprendi");
+        Tocca("menu");
+        Tocca("opzioni");
+        Assert.True(Visibile("pannelloOpzioni"));
+        Tocca("riprendi");
 
         Aspetta(3.01f);
+        Tocca("pausa");
         Tocca("menu");
         Tocca("arrenditi");
         Assert.Equal((0, 3), (PlayerPrefs.GetInt("minuti"), PlayerPrefs.GetInt("secondi")));
         Aspetta(1);
         Assert.Equal(new[] { "livello1", "Caricamento", "gameOver" }, Scene);
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
