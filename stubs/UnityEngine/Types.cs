@@ -95,7 +95,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform { LinuxPlayer, Android }
     public enum SystemLanguage { English, Italian }
-    public enum ThreadPriority { Low, BelowNormal, Normal, High }
+    public enum ThreadPriority { Normal, High }
     public enum RigidbodyConstraints { None, FreezePositionX }
 
     public static class Application
@@ -237,7 +237,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {
