@@ -68,7 +68,7 @@ public class attaccaMelee : MonoBehaviour {
         {
             if (!zombie)
             {
-                GameObject danno1 = Instantiate(sangue) as GameObject; //classico prefab cloning
+                GameObject danno1 = Instantiate(sangue); //classico prefab cloning
                 // Splash appears between 0.3 and 1.5 above the unit and a little towards the
                 // camera.
                 danno1.transform.position = this.transform.position +
@@ -84,7 +84,7 @@ public class attaccaMelee : MonoBehaviour {
             }
             else
             {
-                GameObject danno1 = Instantiate(sangue) as GameObject; //stesse cose ma per gli zombie
+                GameObject danno1 = Instantiate(sangue); //stesse cose ma per gli zombie
                 danno1.transform.position = this.transform.position +
                                             Vector3.up * Random.Range(0.3f, 1.5f) + Vector3.back * 0.6f;
                 danno1.transform.localScale = danno1.transform.localScale * Random.Range(0.5f, 1.5f);

@@ -57,8 +57,7 @@ public class bannerAdmob : MonoBehaviour
 
     void banner()
     {
-        string unitIDbanner = unitID;
-        bannerView = new BannerView(unitIDbanner, AdSize.Banner, AdPosition.BottomRight);
+        bannerView = new BannerView(unitID, AdSize.Banner, AdPosition.BottomRight);
 
         // Create empty ad request
         AdRequest request = new AdRequest.Builder()
@@ -71,8 +70,7 @@ public class bannerAdmob : MonoBehaviour
 
     void tuttoschermo()
     {
-        string unitIDbanner = unitID;
-        inter = new InterstitialAd(unitIDbanner);
+        inter = new InterstitialAd(unitID);
 
         // Create empty ad request
         AdRequest request = new AdRequest.Builder()
@@ -85,8 +83,7 @@ public class bannerAdmob : MonoBehaviour
 
     void sottoGrosso()
     {
-        string unitIDbanner = unitID;
-        bannerView = new BannerView(unitIDbanner, AdSize.SmartBanner, AdPosition.Bottom);
+        bannerView = new BannerView(unitID, AdSize.SmartBanner, AdPosition.Bottom);
         // Only the smart banner has a failure handler, which falls back to the standard banner.
         bannerView.OnAdFailedToLoad += BannerView_OnAdFailedToLoad;
 

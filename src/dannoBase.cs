@@ -87,7 +87,7 @@ public class dannoBase : MonoBehaviour {
             salute = salute - quanto;
             // Fill ratio, e.g. 300 left of 500 gives 0.6; negative health gives a negative value,
             // which the Image fill clamps.
-            float x = (float)salute / (float)maxSalute;
+            float x = (float)salute / maxSalute;
             if (baseZombie)
             {
                 barraZombie.GetComponent<Image>().fillAmount = x;

@@ -20,7 +20,7 @@ public class fastForward : MonoBehaviour
             applicato = true;
             tasto.GetComponent<Image>().sprite = immagini[0];
         }
-        else if (!gameObject.GetComponent<pausaGioco>().inPausa)
+        else if (!inPausa)
         {
             Time.timeScale = 1;
             applicato = false;

@@ -63,11 +63,8 @@ public class statistiche : MonoBehaviour
                     // The saved seconds are a running sum that can exceed 59, so the whole minutes
                     // are moved into the minute count. Example: 5 min and 130 s shows as 07:10.
                     System.TimeSpan t = System.TimeSpan.FromSeconds(sec);
-                    int minu = (int)t.TotalMinutes;
-                    int sect = t.Seconds;
-
-                    min = min + minu;
-                    sec = sect;
+                    min = min + (int)t.TotalMinutes;
+                    sec = t.Seconds;
 
                     // Pads only to two digits; 100 minutes or more print in full, e.g. 125:03.
                     if (min <= 9)
@@ -119,11 +116,8 @@ public class statistiche : MonoBehaviour
                     // Same seconds-to-minutes carry as the Italian branch, e.g. 0 min and 75 s
                     // shows as 01:15.
                     System.TimeSpan t = System.TimeSpan.FromSeconds(sec);
-                    int minu = (int)t.TotalMinutes;
-                    int sect = t.Seconds;
-
-                    min = min + minu;
-                    sec = sect;
+                    min = min + (int)t.TotalMinutes;
+                    sec = t.Seconds;
 
                     if (min <= 9)
                     {

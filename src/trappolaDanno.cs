@@ -55,8 +55,7 @@ public class trappolaDanno : MonoBehaviour { //per il danno della trappola
             {
                 timer = timer - 1;
                 conto++;
-                float pre = ((float)conto / 60);
-                hover.GetComponent<Image>().fillAmount = 1 - pre;
+                hover.GetComponent<Image>().fillAmount = 1 - (float)conto / 60;
             }
             if(conto == 60)
             {

@@ -14,10 +14,7 @@ namespace GoogleMobileAds.Api
         BottomRight,
         Center
     };
-}
 
-namespace GoogleMobileAds.Api
-{
     public enum Gender
     {
         // The user's gender is unknown.
