@@ -87,14 +87,14 @@ public class dannoBase : MonoBehaviour {
             salute = salute - quanto;
             // Fill ratio, e.g. 300 left of 500 gives 0.6; negative health gives a negative value,
             // which the Image fill clamps.
-            float x = (float)salute / maxSalute;
+            float percentuale = (float)salute / maxSalute;
             if (baseZombie)
             {
-                barraZombie.GetComponent<Image>().fillAmount = x;
+                barraZombie.GetComponent<Image>().fillAmount = percentuale;
             }
             else
             {
-                barraAlleati.GetComponent<Image>().fillAmount = x;
+                barraAlleati.GetComponent<Image>().fillAmount = percentuale;
                 if (Application.platform == RuntimePlatform.Android) { 
 			   if (vibrato == false)
 			   {

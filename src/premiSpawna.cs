@@ -15,7 +15,7 @@ public class premiSpawna : MonoBehaviour
     public GameObject hoverSpawn5;
     public GameObject hoverSpawn6;
     private float timer;
-    private float temp;
+    private float secondiRimasti;
     private bool bloccaCount;
     private bool risposta;
     public float tempoAttesa = 4;
@@ -31,7 +31,7 @@ public class premiSpawna : MonoBehaviour
         {
             tempoAttesa = 4;
         }
-        temp = tempoAttesa;
+        secondiRimasti = tempoAttesa;
         mettiTogliBloccoSpawn(false);
     }
 
@@ -45,16 +45,16 @@ public class premiSpawna : MonoBehaviour
             if (timer >= 1f)
             {
                 timer = timer - 1f;
-                temp--;
-                hoverSpawn1.GetComponent<Image>().fillAmount = temp / tempoAttesa;
-                hoverSpawn2.GetComponent<Image>().fillAmount = temp / tempoAttesa;
-                hoverSpawn3.GetComponent<Image>().fillAmount = temp / tempoAttesa;
-                hoverSpawn4.GetComponent<Image>().fillAmount = temp / tempoAttesa;
-                hoverSpawn5.GetComponent<Image>().fillAmount = temp / tempoAttesa;
-                hoverSpawn6.GetComponent<Image>().fillAmount = temp / tempoAttesa;
-                if (temp <= 0)
+                secondiRimasti--;
+                hoverSpawn1.GetComponent<Image>().fillAmount = secondiRimasti / tempoAttesa;
+                hoverSpawn2.GetComponent<Image>().fillAmount = secondiRimasti / tempoAttesa;
+                hoverSpawn3.GetComponent<Image>().fillAmount = secondiRimasti / tempoAttesa;
+                hoverSpawn4.GetComponent<Image>().fillAmount = secondiRimasti / tempoAttesa;
+                hoverSpawn5.GetComponent<Image>().fillAmount = secondiRimasti / tempoAttesa;
+                hoverSpawn6.GetComponent<Image>().fillAmount = secondiRimasti / tempoAttesa;
+                if (secondiRimasti <= 0)
                 {
-                    temp = tempoAttesa;
+                    secondiRimasti = tempoAttesa;
                     bloccaCount = false;
                     spawnAlleati.GetComponent<SpawnAlleati>().bloccaCountDown = false;
                     mettiTogliBloccoSpawn(false);

@@ -11,7 +11,7 @@ public class spara : MonoBehaviour {
     private attaccaMelee checkMelee;
     private vita checkVita;
     private float timer;
-    private bool truefalse = true;
+    private bool accendiFlash = true;
 	// Use this for initialization
 	void Start () {
         checkBase = this.gameObject.GetComponent<attaccaBase>();
@@ -29,9 +29,9 @@ public class spara : MonoBehaviour {
                 if (timer >= 0.5f)
                 {
                     timer = timer - 0.5f;
-                    flash.SetActive(truefalse);
+                    flash.SetActive(accendiFlash);
                     // Alternates so the flash is on for half a second, then off.
-                    truefalse = !truefalse;
+                    accendiFlash = !accendiFlash;
                 }
             }
             else
@@ -45,7 +45,7 @@ public class spara : MonoBehaviour {
         {
             flash.SetActive(false);
             // Resets so the next attack starts with the flash shown.
-            truefalse = true;
+            accendiFlash = true;
             timer = 0;
         }
     }

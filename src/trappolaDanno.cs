@@ -77,10 +77,9 @@ public class trappolaDanno : MonoBehaviour { //per il danno della trappola
             hover.GetComponent<Image>().fillAmount = 1;
             bloccalo = true;
             GameObject[] nemici = GameObject.FindGameObjectsWithTag("nemico"); //tutti i nemici
-            // The hit count here shadows the recharge counter field, which is left unchanged.
             if(nemici.Length > 0) //se ci sono nemici
             {
-                int conto = 0;
+                int colpiti = 0;
                 for(int i = 0; i<nemici.Length; i++)
                 {
                     if (nemici[i] != null)
@@ -94,14 +93,14 @@ public class trappolaDanno : MonoBehaviour { //per il danno della trappola
                                     if (nemici[i].transform.position.z > -2)
                                     {
                                         nemici[i].GetComponent<vita>().togliVita(100); //colpisci if they are in AoE lol
-                                        conto++;
+                                        colpiti++;
                                     }
                                 }
                             }
                         }
                     }
                     // E.g. 3 traps stop after 6 enemies hit.
-                    if(conto >= (quanti * 2)) //breakkali se sei damaggiato il numero di nemici massimo colpibili (2 per ogni difesa)
+                    if(colpiti >= (quanti * 2)) //breakkali se sei damaggiato il numero di nemici massimo colpibili (2 per ogni difesa)
                     {
                         break;
                     }
